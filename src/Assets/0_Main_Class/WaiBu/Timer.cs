@@ -67,3 +67,17 @@ class Timer : MonoBehaviour
         mTimer = obj.AddComponent<Timer>();
     }
 }
+
+/// <summary>
+/// 计时器到时执行的方法
+/// </summary>
+delegate void TimerHandle();
+
+/// <summary>
+/// 一个计时：到时的时间和要执行的方法
+/// </summary>
+class TimerData
+{
+    public double time;
+    public TimerHandle func;
+}

@@ -1,0 +1,54 @@
+using UnityEngine;
+using UnityEngine.UI;
+using DG.Tweening;
+using TMPro;
+public class Man_8:BaseMan
+{
+	public Man_8(){
+		Name = "火枪手";
+		Id = 8;
+		JieJi = 1;
+		Info = "连成一线时，火枪手对敌人开枪，造成2点伤害。";
+		Star = 0;
+		Hp = 2;
+		Atk = 1;
+		Def = 0;
+		whenGetStar();
+	}
+	public override void whenGetStar(){
+		switch (Star) {
+		case 0:
+			break;
+		case 1:
+			Hp = 4;
+			break;
+		case 2:
+			Hp = 6;
+			Atk = 2;
+			break;
+		case 3:
+			Hp = 8;
+			Atk = 2;
+			Info = "连成一线时，火枪手对敌人开枪，造成3点伤害。";
+			break;
+		case 4:
+			Hp = 10;
+			Atk = 2;
+			Def = 1;
+			Info = "连成一线时，火枪手对敌人开枪，造成3点伤害。";
+			break;
+		case 5:
+			Hp = 12;
+			Atk = 2;
+			Def = 1;
+			Info = "连成一线时，火枪手对敌人开枪，造成3点伤害。";
+			break;
+		case 6:
+			Hp = 14;
+			Atk = 3;
+			Def = 2;
+			Info = "连成一线时，火枪手对敌人开枪，造成5点伤害。";
+			break;
+		}
+	}
+}
