@@ -143,7 +143,7 @@ public static class Host
 
     /// <summary>
     /// Carries out one typed command, then runs the frames for its timers and animations.
-    /// Returns false, having changed nothing, for an unknown command or a button that is not on the screen.
+    /// Returns false, having changed nothing, for an unknown command.
     /// </summary>
     public static bool Run(string command)
     {
@@ -188,24 +188,13 @@ public static class Host
         }
         MethodInfo method = script?.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)
             .FirstOrDefault(m => m.Name == parts[1] && m.GetParameters().Length == words.Length - 1);
-        if (method == null || Hidden(script, method.Name, number))
+        if (method == null)
         {
             return null;
         }
         object[] arguments = method.GetParameters()
             .Select(p => Convert.ChangeType(number, p.ParameterType)).ToArray();
         return () => method.Invoke(script, arguments);
-    }
-
-    /// <summary>Whether the button that the scene wires to click_X, btn_X (the Nth of an array), is off the screen.</summary>
-    static bool Hidden(MonoBehaviour script, string method, int number)
-    {
-        object button = method.StartsWith("click_") ? script.GetType().GetField("btn_" + method.Substring(6))?.GetValue(script) : null;
-        if (button is Button[] buttons)
-        {
-            button = number >= 0 && number < buttons.Length ? buttons[number] : null;
-        }
-        return button is Button wired && !wired.gameObject.activeInHierarchy;
     }
 
     /// <summary>What the screen shows: the active texts with their values, the active images that show a sprite, and the active buttons.</summary>

@@ -8,6 +8,6 @@ while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
 {
     if (line.Trim().Length > 0)
     {
-        Console.WriteLine(Host.Run(line) ? Host.Screen() : "unknown command, or no such button on the screen: " + line.Trim());
+        Console.WriteLine(Host.Run(line) ? Host.Screen() : "unknown command: " + line.Trim());
     }
 }

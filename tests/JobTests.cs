@@ -320,8 +320,7 @@ public class JobTests : GameTest
 
         Click("card 6");
         Assert.Null(Shown("btn_TiHuan[1]"));
-        Assert.False(Host.Run("C_Manage_ShangChang.click_TiHuan 1"));
-        Host.Find<C_Manage_ShangChang>().click_TiHuan(1);
+        Click("C_Manage_ShangChang.click_TiHuan 1");
         Assert.Equal(2, C_Data.Man_ShangChang[1].Id);
     }
 
