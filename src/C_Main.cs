@@ -225,6 +225,7 @@ public class C_Main : MonoBehaviour
         Hp_Base = 0;
         Atk_Base = 0;
         Def_Base = 0;
+        canYaoCiShu_Base = 1;
 
         tEnemy = new Enemy_0(tEnemyJieJi * 10);
         Show_Enemy(tEnemy);
@@ -264,6 +265,7 @@ public class C_Main : MonoBehaviour
         {
             tMan_Ready[i] = C_Data.Man_ShangChang[i];
         }
+        tEnemyJieJi = C_Data.tEnemyJieJi_Now;
         switch(tEnemyId)
         {
             case 0:tEnemy = new Enemy_0(tEnemyJieJi * 10 + beatHowEnemy); break;
