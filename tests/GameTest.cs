@@ -30,6 +30,11 @@ public abstract class GameTest : IDisposable
 
     protected static C_Main Main => Host.Find<C_Main>();
 
+    protected static T Find<T>() where T : Component
+    {
+        return Host.Find<T>();
+    }
+
     /// <summary>Quits the game, if it runs, and starts it anew on the same saves.</summary>
     protected static void Launch()
     {
