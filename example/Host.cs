@@ -105,7 +105,10 @@ public static class Host
         Component component = go.AddComponent(type);
         if (component is Image image)
         {
-            image.sprite = prefab ? new Sprite { name = art } : null;
+            if (prefab)
+            {
+                image.sprite = new Sprite { name = art };
+            }
             go.SetActive(prefab || index >= 0);
         }
         if (Children.TryGetValue(fieldName, out string[] children))
