@@ -15,6 +15,9 @@ public static class Host
     /// <summary>Game time run after each command: long enough for a spin, its attack and their animations.</summary>
     public const float CommandTime = 5f;
 
+    /// <summary>The steps of a command's run at which the host looks at what shows meanwhile.</summary>
+    const float Step = 0.1f;
+
     static readonly Dictionary<string, Type[]> Scenes = new Dictionary<string, Type[]>
     {
         ["SampleScene"] = new[] { typeof(C_Data), typeof(C_Main), typeof(C_SaveAndLoad), typeof(C_SaveAndLoad_Fighting), typeof(C_ManImage), typeof(SaveTo_iCloud) },
@@ -36,7 +39,13 @@ public static class Host
         ["tNeedMan"] = new[] { "Image_NoManHere" },
     };
 
+    /// <summary>The panels that the scripts open: single images of their fields.</summary>
+    static readonly HashSet<GameObject> Panels = new HashSet<GameObject>();
+
     public static string SceneName { get; private set; }
+
+    /// <summary>The text lines and open panels that showed during the last command's run, but neither before nor after it.</summary>
+    public static IReadOnlyList<string> Meanwhile { get; private set; } = new List<string>();
 
     /// <summary>Starts the game: the engine loads "SampleScene" and runs its first frames.</summary>
     public static void Start()
@@ -82,7 +91,7 @@ public static class Host
     /// <summary>
     /// The object of a UI field, named after it. Prefabs (pf_*, and the bullet) stay out of the scene; art is missing,
     /// so a prefab image shows a blank sprite named after it, and heroes and enemies one named after their id.
-    /// Single images are the panels and warnings that the scripts open, hidden at first.
+    /// Single images are the panels and warnings that the scripts open, hidden at first but for the start screen.
     /// </summary>
     static object Make(Type type, string fieldName, int index)
     {
@@ -109,7 +118,11 @@ public static class Host
             {
                 image.sprite = new Sprite { name = art };
             }
-            go.SetActive(prefab || index >= 0);
+            go.SetActive(prefab || index >= 0 || fieldName == "Image_Start");
+            if (!prefab && index < 0)
+            {
+                Panels.Add(go);
+            }
         }
         if (Children.TryGetValue(fieldName, out string[] children))
         {
@@ -156,8 +169,16 @@ public static class Host
         {
             return false;
         }
+        List<string> before = Shown(false).ToList();
+        var shown = new List<string>();
         click();
-        Engine.RunFor(CommandTime);
+        float end = Time.time + CommandTime;
+        while (Time.time < end)
+        {
+            Engine.RunFor(Step);
+            shown.AddRange(Shown(false));
+        }
+        Meanwhile = shown.Except(before.Concat(Shown(false))).ToList();
         return true;
     }
 
@@ -200,31 +221,53 @@ public static class Host
         return () => method.Invoke(script, arguments);
     }
 
-    /// <summary>What the screen shows: the active texts with their values, the active images that show a sprite, and the active buttons.</summary>
+    /// <summary>
+    /// What the screen shows: the active texts with their values, the active images that show a sprite, the open
+    /// panels, the toggles and the music, and the active buttons.
+    /// </summary>
     public static string Screen()
     {
         var screen = new StringBuilder("== " + SceneName + " ==\n");
-        var buttons = new List<string>();
+        foreach (string line in Shown(true))
+        {
+            screen.Append(line).Append('\n');
+        }
+        IEnumerable<string> buttons = Engine.Objects.Where(go => go.activeInHierarchy && go.GetComponent<Button>() != null).Select(go => go.name);
+        IEnumerable<string> counted = buttons.GroupBy(name => name).Select(same => same.Count() > 1 ? same.Key + " x" + same.Count() : same.Key);
+        return screen.Append("buttons: ").Append(string.Join(", ", counted)).ToString();
+    }
+
+    /// <summary>The lines of the active texts and open panels; with the sprites, toggles and music when all is set.</summary>
+    static IEnumerable<string> Shown(bool all)
+    {
         foreach (GameObject go in Engine.Objects.Where(go => go.activeInHierarchy))
         {
             string text = go.GetComponent<Text>()?.text ?? go.GetComponent<TextMeshProUGUI>()?.text;
             Image image = go.GetComponent<Image>();
             Sprite sprite = image?.overrideSprite ?? image?.sprite;
+            Toggle toggle = go.GetComponent<Toggle>();
+            AudioSource music = go.GetComponent<AudioSource>();
             if (!string.IsNullOrEmpty(text))
             {
-                screen.Append(go.name).Append(": ").Append(text).Append('\n');
+                yield return go.name + ": " + text;
             }
-            if (sprite != null)
+            if (all && sprite != null)
             {
-                screen.Append(go.name).Append(": [").Append(sprite.name).Append("]\n");
+                yield return go.name + ": [" + sprite.name + "]";
             }
-            if (go.GetComponent<Button>() != null)
+            if (Panels.Contains(go))
             {
-                buttons.Add(go.name);
+                yield return go.name + ": open";
+            }
+            if (all && toggle != null)
+            {
+                yield return go.name + ": " + (toggle.isOn ? "on" : "off");
+            }
+            if (all && music != null)
+            {
+                yield return go.name + ": " + (music.isPlaying ? "playing" : "paused");
             }
         }
-        IEnumerable<string> counted = buttons.GroupBy(name => name).Select(same => same.Count() > 1 ? same.Key + " x" + same.Count() : same.Key);
-        return screen.Append("buttons: ").Append(string.Join(", ", counted)).ToString();
     }
 }
 

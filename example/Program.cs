@@ -8,6 +8,15 @@ while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
 {
     if (line.Trim().Length > 0)
     {
-        Console.WriteLine(Host.Run(line) ? Host.Screen() : "unknown command: " + line.Trim());
+        if (!Host.Run(line))
+        {
+            Console.WriteLine("unknown command: " + line.Trim());
+            continue;
+        }
+        if (Host.Meanwhile.Count > 0)
+        {
+            Console.WriteLine("meanwhile:\n" + string.Join("\n", Host.Meanwhile));
+        }
+        Console.WriteLine(Host.Screen());
     }
 }
