@@ -39,7 +39,7 @@ public static class Host
         ["tNeedMan"] = new[] { "Image_NoManHere" },
     };
 
-    /// <summary>The panels that the scripts open: single images of their fields.</summary>
+    /// <summary>The panels that the scripts of the loaded scene open: single images of their fields.</summary>
     static readonly HashSet<GameObject> Panels = new HashSet<GameObject>();
 
     public static string SceneName { get; private set; }
@@ -58,6 +58,7 @@ public static class Host
     static void Build(string sceneName)
     {
         SceneName = sceneName;
+        Panels.Clear();
         List<MonoBehaviour> scripts = Scenes[sceneName]
             .Select(type => (MonoBehaviour)new GameObject(type.Name).AddComponent(type)).ToList();
         foreach (MonoBehaviour script in scripts)
