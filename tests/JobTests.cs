@@ -285,6 +285,7 @@ public class JobTests : GameTest
     public void StarUp_TwoMatchingCardsAndGoldRaiseAHerosStar()
     {
         Click("C_Main.click_To_ManageMan");
+        Host.Find<C_ManageMan>().click_StarUp(); // no card chosen yet: nothing to star up
         BaseMan pig = C_Data.All_U_Man[2];
         C_Data.Gold = 59;
         Click("card 2");

@@ -28,7 +28,7 @@ public class C_ManageMan : MonoBehaviour
     public C_ManImage tC_ManImage;
     private List<Image> image_AllMan = new List<Image>();
     private List<bool> bool_Need = new List<bool>();
-    private int[] tNeed_In_isWhich = new int[2];
+    private int[] tNeed_In_isWhich = new int[2] { -1, -1 };
     private int showing_which = -1;
     private int tNeed_Star = -1;
     private int tNeed_HowMuch = 1;
