@@ -1226,9 +1226,6 @@ public class C_Main : MonoBehaviour
     }
     public void OnAdShowSuccess(string scene, string name)
     {
-        C_Data.Gold += tGetGold;
-        tGetGold = 0;
-        tC_SaveAndLoad.Save();
     }
 
     public void OnAdShowFailed(string scene, string name, string error)
@@ -1238,7 +1235,12 @@ public class C_Main : MonoBehaviour
 
     public void OnAdClose(string scene, string name, bool award)
     {
-       
+        if (award)
+        {
+            C_Data.Gold += tGetGold;
+            tGetGold = 0;
+            tC_SaveAndLoad.Save();
+        }
     }
 
     public void OnAdClick(string scene, string name)

@@ -1,5 +1,5 @@
 // Stand-in for the TGSDK ad SDK: a plain ad service. Once an ad is preloaded it can be shown; showing it reports
-// it watched through AdShowSuccessCallback, then closed through AdCloseCallback.
+// it shown through AdShowSuccessCallback, then closed, watched to the end, through AdCloseCallback.
 using System;
 
 namespace Together

@@ -189,6 +189,9 @@ public class JobTests : GameTest
         Click("C_Main.click_StartGame");
         Main.Gold = 7;
         GiveUp();
+        Together.TGSDK.AdShowSuccessCallback("scene", "ad");
+        Together.TGSDK.AdCloseCallback("scene", "ad", false); // closed before its end
+        Assert.Equal(7, C_Data.Gold);
 
         Click("C_Main.click_Show_Ads");
         Assert.Equal(14, C_Data.Gold);
@@ -330,6 +333,9 @@ public class JobTests : GameTest
     {
         Click("C_Main.click_To_Mall");
         C_Mall mall = Host.Find<C_Mall>();
+        Together.TGSDK.AdShowSuccessCallback("scene", "ad");
+        Together.TGSDK.AdCloseCallback("scene", "ad", false); // closed before its end
+        Assert.Equal(0, C_Data.XYC);
         for (int i = 1; i <= 3; i++)
         {
             Click("C_Mall.click_Show_Ads");

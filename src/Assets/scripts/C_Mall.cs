@@ -211,20 +211,23 @@ public class C_Mall : MonoBehaviour
     {
         text_WatchAds_Title.text = "观看视频(" + (3 - C_Data.howTimeCanWatchAds) + "/3)";
     }
-    //广告看完给予奖励的方法
     public void OnAdShowSuccess(string scene, string name)
     {
-        C_Data.howTimeCanWatchAds--;
-        show_Ads_Title();
-        getXYC(10);
     }
 
     public void OnAdShowFailed(string scene, string name, string error)
     {
     }
 
+    //广告看完给予奖励的方法
     public void OnAdClose(string scene, string name, bool award)
     {
+        if (award)
+        {
+            C_Data.howTimeCanWatchAds--;
+            show_Ads_Title();
+            getXYC(10);
+        }
     }
 
 
