@@ -390,6 +390,7 @@ public class C_Main : MonoBehaviour
         {
             Image_ManLight[i].gameObject.SetActive(false);
             TMP_Dam[i].gameObject.SetActive(false);
+            int_tFightMan_BaoJi[i] = 0;
         }
     }
 
@@ -417,6 +418,7 @@ public class C_Main : MonoBehaviour
             canYaoCiShu--;
             reset_Light();
             btn_Yao.gameObject.SetActive(false);
+            btn_Att.gameObject.SetActive(false);
             int nowWhich = 0;
             for (int i = 0; i < 9; i++)
             {
@@ -470,6 +472,8 @@ public class C_Main : MonoBehaviour
 
     private void Att()
     {
+        btn_Yao.gameObject.SetActive(false);
+        btn_Att.gameObject.SetActive(false);
         for (int i = 0; i < 9; i++)
             if (All_Dam[i] > 0)
                 Att_Animation(i, All_Dam[i]);
@@ -508,7 +512,7 @@ public class C_Main : MonoBehaviour
         active_EnemyAbility_EnemyTurnStart();
         if (tEnemy.Atk > 0)
         {
-            EnemyAtt_Animation(tEnemy.Atk);
+            EnemyAtt_Animation(Mathf.Max(tEnemy.Atk - Def, 0));
         }
         Timer.Wait(0.8f, () => {
             if (Hp <= 0)
@@ -562,7 +566,7 @@ public class C_Main : MonoBehaviour
         newRectTransform.up = tVector2;
         newRectTransform.DOLocalMove(Position_Two, 0.4f);
         Destroy(newImage.gameObject, 0.9f);
-        Timer.Wait(0.5, () => { BoomAndDamText(Position_Two, costHow);cost_Hp(tEnemy.Atk); });
+        Timer.Wait(0.5, () => { BoomAndDamText(Position_Two, costHow);cost_Hp(costHow); });
     }
 
     public void flyBoom_Animation(int which,int costHow) //燃烧弹
@@ -615,7 +619,7 @@ public class C_Main : MonoBehaviour
         Vector2 tVector2 = new Vector2(tMan_Position[which].x, tMan_Position[which].y + 80);
         newRectTransform2.DOLocalMove(tVector2, 1f);
         Timer.Wait(0.5, () => {
-            text_Dam.DOColor(tEndColor, 0.5f);
+            text_Dam.DOColor(tFirstColor, 0.5f);
         });
         Destroy(text_Dam.gameObject, 1f);
     }

@@ -75,7 +75,10 @@ public class JobTests : GameTest
         LineUp(new Man_2());
         Click("C_Main.click_StartGame");
         Main.tEnemy.Hp = 100;
+        Main.canYaoCiShu = 2;
         Main.click_Yao();
+        Wait(1.6f);
+        Main.click_Yao(); // a second spin of the turn counts its own lines only
         Wait(1.6f);
 
         Assert.All(Main.Image_ManLight, light => Assert.True(light.gameObject.activeSelf));
@@ -127,20 +130,26 @@ public class JobTests : GameTest
 
         BaseEnemy enemy = Main.tEnemy;
         int hp = Main.Hp, atk = Main.Atk;
+        enemy.Atk = Main.Def + 3;
         Main.click_Att();
         Assert.Equal(100 - atk, enemy.Hp);
+        Assert.Null(Shown("btn_Att")); // no second attack or spin while this one lands
+        Assert.Null(Shown("btn_Yao"));
         Wait(Host.CommandTime);
-        Assert.Equal(hp - enemy.Atk, Main.Hp);
+        Assert.Equal(hp - 3, Main.Hp); // the enemy's Atk less the team's Def
         Assert.Equal((100 - atk).ToString(), TextOf("text_All[0]"));
 
         Click("C_Main.click_Yao");
         enemy.Hp = 1;
-        Click("C_Main.click_Att");
+        Main.click_Yao(); // the turn's last spin: no attack button while it rolls, the attack follows it
+        Assert.Null(Shown("btn_Att"));
+        Wait(Host.CommandTime);
         Assert.Equal(enemy.giveGold, Main.Gold);
         Assert.Equal(1, Main.beatHowEnemy);
         Assert.NotSame(enemy, Main.tEnemy);
 
         Main.tEnemy.Hp = 100;
+        Main.tEnemy.Atk = 100;
         Main.Hp = 1;
         Click("C_Main.click_Yao");
         Click("C_Main.click_Att");

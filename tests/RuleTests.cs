@@ -168,7 +168,7 @@ public class RuleTests : GameTest
         Click("C_Main.click_Yao");
         Assert.Equal(2, Main.tTurn);
         Assert.Equal(1, Main.Gold);
-        Assert.Equal(hp - Main.tEnemy.Atk + 1, Main.Hp);
+        Assert.Equal(hp - System.Math.Max(Main.tEnemy.Atk - Main.tMan_Fight.Sum(man => man.Def), 0) + 1, Main.Hp);
     }
 
     [Theory]
@@ -214,7 +214,7 @@ public class RuleTests : GameTest
         EnemyTurn(brute);
         Assert.Equal(15 + 8, brute.Atk);
         Wait(0.5f);
-        Assert.Equal(1000 - 23, Main.Hp);
+        Assert.Equal(1000 - (23 - 9), Main.Hp); // nine pigs' Def
         var thief = new Enemy_4(0);
         EnemyTurn(thief);
         Assert.Equal(8, thief.giveGold);

@@ -78,6 +78,11 @@ namespace UnityEngine
         {
             return (float)System.Math.Ceiling(f);
         }
+
+        public static int Max(int a, int b)
+        {
+            return System.Math.Max(a, b);
+        }
     }
 
     public static class Random
