@@ -158,5 +158,10 @@ namespace UnityEngine
         {
             Console.Error.WriteLine(message);
         }
+
+        public static void LogException(Exception exception)
+        {
+            Console.Error.WriteLine(exception);
+        }
     }
 }

@@ -30,9 +30,9 @@ class Timer : MonoBehaviour
                         w.func();
                     }
                 }
-                catch
+                catch (System.Exception e)
                 {
-
+                    Debug.LogException(e);
                 }
             }
             else

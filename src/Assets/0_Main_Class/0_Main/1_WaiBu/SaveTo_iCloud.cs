@@ -46,8 +46,12 @@ public class SaveTo_iCloud : MonoBehaviour{
 		if (File.Exists (Application.persistentDataPath + "/iCloudSaveData.dat")) {
 			BinaryFormatter tBinaryFormatter = new BinaryFormatter ();
 			FileStream tFileStream = File.Open (Application.persistentDataPath + "/iCloudSaveData.dat", FileMode.Open);
-			iCloudSaveData tData = (iCloudSaveData)tBinaryFormatter.Deserialize (tFileStream);
-			tFileStream.Close ();
+			iCloudSaveData tData;
+			try {
+				tData = (iCloudSaveData)tBinaryFormatter.Deserialize (tFileStream);
+			} finally {
+				tFileStream.Close ();
+			}
 			C_Data.XYC=tData.XYC;
 			C_Data.Gold=tData.Gold;
 			C_Data.All_U_Man.Clear ();
