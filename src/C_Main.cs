@@ -752,6 +752,7 @@ public class C_Main : MonoBehaviour
     public void click_Random_theMan(int which) //随机化按钮
     {
         reset_Light();
+        btn_Att.gameObject.SetActive(false);
         if (which < 3)
         {
             Random_theMan_Shu(which);

@@ -89,6 +89,7 @@ public class JobTests : GameTest
     [Fact]
     public void ReRoll_ChangesOnlyTheChosenColumnOrRow()
     {
+        LineUp(new Man_15(), new Man_2(), new Man_3());
         Click("C_Main.click_StartGame");
         Main.tEnemy.Hp = 100;
         Click("C_Main.click_Yao");
@@ -99,7 +100,9 @@ public class JobTests : GameTest
         }
         BaseMan[] before = (BaseMan[])Main.tMan_Fight.Clone();
 
-        Click("C_Main.click_Random_theMan 0");
+        Main.click_Random_theMan(0);
+        Assert.Null(Shown("btn_Att")); // no attack while the column rolls
+        Wait(Host.CommandTime);
 
         for (int cell = 0; cell < 9; cell++)
         {
