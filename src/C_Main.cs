@@ -132,7 +132,7 @@ public class C_Main : MonoBehaviour
     private static AudioSource tMusic;
 
 
-    private Image tLastManImage; //上个敌人的位置，用来让新敌人飞覆盖在上面
+    private Image tLastEnemyImage; //上个敌人的位置，用来让新敌人飞覆盖在上面
 
     public Text[] Text_FirstBeattEnemy = new Text[2];
     public Image image_FirstBeattEnemy; //最初击败敌人时
@@ -407,8 +407,8 @@ public class C_Main : MonoBehaviour
         text_FightEnd_Get[1].text = "获得了 <color=#ff0000>" + Gold + "</color> 金币";
         resetAll();
         tC_SaveAndLoad.Save();
-        Destroy(tLastManImage.gameObject);
-        tLastManImage = null;
+        Destroy(tLastEnemyImage.gameObject);
+        tLastEnemyImage = null;
     }
 
     public void click_Yao()//随机化
@@ -610,18 +610,18 @@ public class C_Main : MonoBehaviour
 
     public void show_Text_SkillSay(int which,string sayWhat) //显示技能句子
     {
-        Text text_Dam = Instantiate(pf_text_SkillSay);
-        text_Dam.transform.SetParent(canvas_main.transform);
-        text_Dam.text = sayWhat;
-        RectTransform newRectTransform2 = text_Dam.GetComponent<RectTransform>();
-        newRectTransform2.anchoredPosition = tMan_Position[which];
-        newRectTransform2.localScale = new Vector2(1, 1);
+        Text text_SkillSay = Instantiate(pf_text_SkillSay);
+        text_SkillSay.transform.SetParent(canvas_main.transform);
+        text_SkillSay.text = sayWhat;
+        RectTransform newRectTransform = text_SkillSay.GetComponent<RectTransform>();
+        newRectTransform.anchoredPosition = tMan_Position[which];
+        newRectTransform.localScale = new Vector2(1, 1);
         Vector2 tVector2 = new Vector2(tMan_Position[which].x, tMan_Position[which].y + 80);
-        newRectTransform2.DOLocalMove(tVector2, 1f);
+        newRectTransform.DOLocalMove(tVector2, 1f);
         Timer.Wait(0.5, () => {
-            text_Dam.DOColor(tFirstColor, 0.5f);
+            text_SkillSay.DOColor(tFirstColor, 0.5f);
         });
-        Destroy(text_Dam.gameObject, 1f);
+        Destroy(text_SkillSay.gameObject, 1f);
     }
 
     public void show_TurnStartSkill_Say(string sayWhat)  //显示黄条
@@ -629,10 +629,10 @@ public class C_Main : MonoBehaviour
         Image thisImage = Instantiate(pf_image_TurnStartSkill_Say);
         thisImage.transform.SetParent(canvas_main.transform);
         thisImage.transform.Find("Text").GetComponent<Text>().text = sayWhat;
-        RectTransform newRectTransform2 = thisImage.GetComponent<RectTransform>();
+        RectTransform newRectTransform = thisImage.GetComponent<RectTransform>();
         Vector2 tVector2 = new Vector2(P_TurnStartSkill_Say.x, P_TurnStartSkill_Say.y - 70 * TurnStartSkill_Say_HowMuch);
-        newRectTransform2.anchoredPosition = tVector2;
-        newRectTransform2.localScale = new Vector2(1, 1);
+        newRectTransform.anchoredPosition = tVector2;
+        newRectTransform.localScale = new Vector2(1, 1);
         Destroy(thisImage.gameObject, 2 + TurnStartSkill_Say_HowMuch);  //根据数量增加时间
         TurnStartSkill_Say_HowMuch++; //数量加一
         Timer.Wait(2 + TurnStartSkill_Say_HowMuch, () => {
@@ -645,10 +645,10 @@ public class C_Main : MonoBehaviour
         Image thisImage = Instantiate(pf_image_TurnStartSkill_Say);
         thisImage.transform.SetParent(canvas_main.transform);
         thisImage.transform.Find("Text").GetComponent<Text>().text = sayWhat;
-        RectTransform newRectTransform2 = thisImage.GetComponent<RectTransform>();
+        RectTransform newRectTransform = thisImage.GetComponent<RectTransform>();
         Vector2 tVector2 = new Vector2(P_TurnStartSkill_Say_Enemy.x, P_TurnStartSkill_Say_Enemy.y - 70 * TurnStartSkill_Say_HowMuch_enemy);
-        newRectTransform2.anchoredPosition = tVector2;
-        newRectTransform2.localScale = new Vector2(1, 1);
+        newRectTransform.anchoredPosition = tVector2;
+        newRectTransform.localScale = new Vector2(1, 1);
         Destroy(thisImage.gameObject, 2 + TurnStartSkill_Say_HowMuch_enemy);  //根据数量增加时间
         TurnStartSkill_Say_HowMuch_enemy++; //数量加一
         Timer.Wait(2 + TurnStartSkill_Say_HowMuch_enemy, () => {
@@ -1010,16 +1010,16 @@ public class C_Main : MonoBehaviour
     }
 
 
-    private void Show_Enemy(BaseEnemy tMan)//飞入飞出
+    private void Show_Enemy(BaseEnemy theEnemy)//飞入飞出
     {
-        if (tLastManImage != null)
+        if (tLastEnemyImage != null)
         {
-            tLastManImage.GetComponent<Image>().DOColor(tFirstColor, 0.5f);
-            tLastManImage.GetComponent<RectTransform>().DOLocalMove(enemy_tflyToDispear_Position, 0.5f);
-            Destroy(tLastManImage.gameObject, 0.5f);
+            tLastEnemyImage.GetComponent<Image>().DOColor(tFirstColor, 0.5f);
+            tLastEnemyImage.GetComponent<RectTransform>().DOLocalMove(enemy_tflyToDispear_Position, 0.5f);
+            Destroy(tLastEnemyImage.gameObject, 0.5f);
         }
-        Image newImage = Instantiate(pf_Image_Enemy[tMan.Id]);
-        tLastManImage = newImage;
+        Image newImage = Instantiate(pf_Image_Enemy[theEnemy.Id]);
+        tLastEnemyImage = newImage;
         newImage.transform.SetParent(canvas_main.transform);
         RectTransform newRectTransform = newImage.GetComponent<RectTransform>();
         newRectTransform.localScale = new Vector2(1, 1);

@@ -249,9 +249,9 @@ public class C_ManageMan : MonoBehaviour
         }
     }
     //展示升星所需金钱或满星提示
-    void show_needGold(bool trueOrNot)
+    void show_needGold(bool ifShow)
     {
-        if (trueOrNot)
+        if (ifShow)
         {
             text_NeedGold.gameObject.SetActive(true);
             text_NeedGold.text = "消耗 <color=#0020ff>" + Need_howGold + "</color> 金币";
@@ -319,11 +319,11 @@ public class C_ManageMan : MonoBehaviour
     {
         if (which != showing_which)
         {
-            bool trueOrNot = true;
+            bool ifNeed = true;
             BaseMan tMan = C_Data.All_U_Man[which];
             if (tMan.isShangChang)
             {
-                trueOrNot = false;
+                ifNeed = false;
             }
             else
             {
@@ -331,16 +331,16 @@ public class C_ManageMan : MonoBehaviour
                 {
                     if (tMan.Id != C_Data.All_U_Man[showing_which].Id)
                     {
-                        trueOrNot = false;
+                        ifNeed = false;
                     }
                 }
                 if (tMan.Star != tNeed_Star)
                 {
-                    trueOrNot = false;
+                    ifNeed = false;
                 }
             }
 
-            if (trueOrNot == false)
+            if (ifNeed == false)
             {
                 image_AllMan[which].transform.Find("Image_No").gameObject.SetActive(true);
             }
@@ -367,17 +367,17 @@ public class C_ManageMan : MonoBehaviour
                    
                     C_Data.All_U_Man.Remove(tMan);
 
-                    int jiuJi = showing_which;
+                    int showIndex = showing_which;
                     if (tNeed_In_isWhich[0] < showing_which)
                     {
-                        jiuJi--;
+                        showIndex--;
                     }
                     
                     reSetAll(); 
 
-                    if (jiuJi >= 0)
+                    if (showIndex >= 0)
                     {
-                        click_OneMan(jiuJi); 
+                        click_OneMan(showIndex); 
                     }
 
                     //升星的火焰
@@ -402,21 +402,21 @@ public class C_ManageMan : MonoBehaviour
                     C_Data.All_U_Man.Remove(tMan);
                     C_Data.All_U_Man.Remove(tMan2);
 
-                    int jiuJi = showing_which;
+                    int showIndex = showing_which;
                     if (tNeed_In_isWhich[0] < showing_which)
                     {
-                        jiuJi--;
+                        showIndex--;
                     }
                     if (tNeed_In_isWhich[1] < showing_which)
                     {
-                        jiuJi--;
+                        showIndex--;
                     }
 
                     reSetAll();
 
-                    if (jiuJi >= 0)
+                    if (showIndex >= 0)
                     {
-                        click_OneMan(jiuJi);
+                        click_OneMan(showIndex);
                     }
 
                     //升星的火焰

@@ -16,14 +16,13 @@ public class QuanZhongClass
 		{
             tSum += theList[a];
 		}
-		int theSum = 0;
-		theSum = UnityEngine.Random.Range(1,tSum + 1);
-		int theSum1 = 0;
+		int theRandom = UnityEngine.Random.Range(1,tSum + 1);
+		int theRunningSum = 0;
 		
 		for(int a = 0;a < theList.Length;a++)
 		{
-			theSum1 += theList[a];
-            if(theSum <= theSum1) {theOne = a;break;}
+			theRunningSum += theList[a];
+            if(theRandom <= theRunningSum) {theOne = a;break;}
 		}
 		return theOne;
 	}

@@ -22,15 +22,15 @@ public class Man_Ability_10
 				k = 70;
 			}
 			if (UnityEngine.Random.Range (0, 100) < k) {
-				int kongshu = -1;
+				int skullIndex = -1;
 				for (int i = 0; i < 5; i++) {
 					if (tMain.tMan_Ready [i].Id == 0) {
-						kongshu = i;
+						skullIndex = i;
 						break;
 					}
 				}
-				if (kongshu != -1) {
-					tMain.Random_theMan (which, kongshu);
+				if (skullIndex != -1) {
+					tMain.Random_theMan (which, skullIndex);
 					tMain.show_Text_SkillSay (which,"变身！");
 				}
 			}

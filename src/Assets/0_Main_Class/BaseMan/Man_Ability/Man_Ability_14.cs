@@ -13,11 +13,11 @@ public class Man_Ability_14
 			}
 		}
 		if (i >= 3) {
-			int wan=(int)(tMain.tEnemy.Atk * -0.5);
+			int how_Change=(int)(tMain.tEnemy.Atk * -0.5);
 			if (tMan.Star >= 4) {
-				wan = tMain.tEnemy.Atk * -1;
+				how_Change = tMain.tEnemy.Atk * -1;
 			}
-			tMain.change_EnemyAtk (wan);
+			tMain.change_EnemyAtk (how_Change);
 			tMain.show_TurnStartSkill_Say ("暴风雪来袭，冰冻！");
 		}
 	}
