@@ -6,7 +6,6 @@ public class Man_Ability_0
 {
 	public static int action(C_Main tMain,int tDam)
 	{
-		int tDam2 = tDam;
 		int tNu = 0;
 		for (int i = 0; i < 9; i++)
 		{
@@ -15,7 +14,6 @@ public class Man_Ability_0
 				tNu++;
 			}
 		}
-		tDam2 += tNu - 1;
-		return tDam2;
+		return tDam + tNu - 1;
 	}
 }

@@ -8,8 +8,7 @@ public class Man_Ability_11
 	{
 		int tNu = 0;
 		int tTargetDef = 1;
-		int star = tMan.Star;
-		switch (star) {
+		switch (tMan.Star) {
 		case 1:
 			tTargetDef = 1;
 			break;

@@ -5,7 +5,6 @@ using TMPro;
 using System;
 public class Man_Ability_12 {
 	public static int action(C_Main tMain,BaseMan tMan,int tDam,int which) {
-		int tDam2 = tDam;
 		int rand = 20;
 		int targetBigBei= 2;
 		if (tMan.Star >= 2 && tMan.Star < 4) {
@@ -18,9 +17,9 @@ public class Man_Ability_12 {
 		}
 		if (UnityEngine.Random.Range(0, 100) < rand)
 		{
-			tDam2 *= targetBigBei;
+			tDam *= targetBigBei;
 			tMain.show_Text_SkillSay (which, "愤怒之击！");
 		}
-		return tDam2;
+		return tDam;
 	}
 }

@@ -6,15 +6,14 @@ public class Man_Ability_6
 {
 	public static int action(C_Main tMain,BaseMan tMan,int tDam,int which)
 	{
-		int tDam2 = tDam;
 		if (tMain.Hp < tMain.Hp_Base * 0.5f) {
 			int targetBigBei = 2;
 			if (tMan.Star >= 6) {
 				targetBigBei = 3;
 			}
-			tDam2 *= targetBigBei;
+			tDam *= targetBigBei;
 			tMain.show_Text_SkillSay (which, "狂暴！");
 		}
-		return tDam2;
+		return tDam;
 	}
 }
