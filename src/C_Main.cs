@@ -244,7 +244,7 @@ public class C_Main : MonoBehaviour
 
         btn_StartGame.gameObject.SetActive(false);
         text_StartGame.gameObject.SetActive(false);
-        Image_Start.GetComponent<Image>().DOColor(tFirstColor, 0.5f);
+        Image_Start.DOColor(tFirstColor, 0.5f);
         Timer.Wait(0.5, () => {
             Image_Start.gameObject.SetActive(false);
         });
@@ -401,8 +401,8 @@ public class C_Main : MonoBehaviour
         C_Data.get_Gold(Gold);//改变数据值
         tGetGold = Gold;
         Image_FightEnd.gameObject.SetActive(true);
-        Image_FightEnd.GetComponent<Image>().color = tFirstColor;
-        Image_FightEnd.GetComponent<Image>().DOColor(tEndColor, 1f);
+        Image_FightEnd.color = tFirstColor;
+        Image_FightEnd.DOColor(tEndColor, 1f);
         text_FightEnd_Get[0].text = "打倒了 <color=#ff0000>" + beatHowEnemy + "</color> 个敌人";
         text_FightEnd_Get[1].text = "获得了 <color=#ff0000>" + Gold + "</color> 金币";
         resetAll();
@@ -808,7 +808,7 @@ public class C_Main : MonoBehaviour
     public void Random_theMan(int which,int toWhich)
     {
         tMan_Fight[which] = tMan_Ready[toWhich];
-        Image_Man[which].GetComponent<Image>().overrideSprite = tC_ManImage.Sprite_All_Man[tMan_Fight[which].Id];
+        Image_Man[which].overrideSprite = tC_ManImage.Sprite_All_Man[tMan_Fight[which].Id];
         for(int i = 0;i < 6; i++)
         {
             List_Image_Man_Star[which][i].gameObject.SetActive(false);
@@ -1014,7 +1014,7 @@ public class C_Main : MonoBehaviour
     {
         if (tLastEnemyImage != null)
         {
-            tLastEnemyImage.GetComponent<Image>().DOColor(tFirstColor, 0.5f);
+            tLastEnemyImage.DOColor(tFirstColor, 0.5f);
             tLastEnemyImage.GetComponent<RectTransform>().DOLocalMove(enemy_tflyToDispear_Position, 0.5f);
             Destroy(tLastEnemyImage.gameObject, 0.5f);
         }
@@ -1024,8 +1024,8 @@ public class C_Main : MonoBehaviour
         RectTransform newRectTransform = newImage.GetComponent<RectTransform>();
         newRectTransform.localScale = new Vector2(1, 1);
         newRectTransform.anchoredPosition = enemy_first_Position;
-        newImage.GetComponent<Image>().color = tFirstColor;
-        newImage.GetComponent<Image>().DOColor(tEndColor, 1f);
+        newImage.color = tFirstColor;
+        newImage.DOColor(tEndColor, 1f);
         text_All[6].color = tFirstColor;
         text_All[6].DOColor(tEndColor_black, 1f);
     }

@@ -153,7 +153,7 @@ public class C_BuyMan : MonoBehaviour
   private void Show_Man(BaseMan tMan){
 
     if(tLastManImage != null){
-      tLastManImage.GetComponent<Image>().DOColor(tFirstColor , 0.5f);
+      tLastManImage.DOColor(tFirstColor , 0.5f);
       tLastManImage.GetComponent<RectTransform>().DOLocalMove(tflyToDispear_Position , 0.5f);
       Destroy(tLastManImage.gameObject,0.5f);
     }
@@ -161,7 +161,7 @@ public class C_BuyMan : MonoBehaviour
     Image tImage = Instantiate(pf_image_BuyMan);
     tLastManImage = tImage;
     tImage.transform.SetParent(canvas_Main.transform);
-    tImage.GetComponent<Image>().overrideSprite = tC_ManImage.Sprite_All_Man[tMan.Id];
+    tImage.overrideSprite = tC_ManImage.Sprite_All_Man[tMan.Id];
 
     RectTransform tRT = tImage.GetComponent<RectTransform>();
     tRT.localScale = new Vector2(1,1);
@@ -186,9 +186,9 @@ public class C_BuyMan : MonoBehaviour
       }
     }
 
-    tImage.GetComponent<Image>().color = tFirstColor;
+    tImage.color = tFirstColor;
 
-    tImage.GetComponent<Image>().DOColor(tEndColor , 1.5f);
+    tImage.DOColor(tEndColor , 1.5f);
     tRT.DOLocalMove(tflyTo_Position , 1.5f);
 
   }

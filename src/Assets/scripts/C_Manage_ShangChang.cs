@@ -88,7 +88,7 @@ public class C_Manage_ShangChang : MonoBehaviour
         Image tImage_AllMan = Instantiate(pf_image_Man);
         image_AllMan.Add(tImage_AllMan);
         tImage_AllMan.transform.SetParent(Content.transform);
-        tImage_AllMan.GetComponent<Image>().overrideSprite = tC_ManImage.Sprite_All_Man[tMan.Id];
+        tImage_AllMan.overrideSprite = tC_ManImage.Sprite_All_Man[tMan.Id];
         tImage_AllMan.GetComponent<RectTransform>().localScale = new Vector2(1,1);
         if (tMan.Star > 0)
         {
@@ -237,7 +237,7 @@ public class C_Manage_ShangChang : MonoBehaviour
         text_ManInfo[1].text = tMan.Hp +"";
         text_ManInfo[2].text = tMan.Atk +"";
         text_ManInfo[3].text = tMan.Def +"";
-        text_ManInfo[4].text = tMan.Info + "";
+        text_ManInfo[4].text = tMan.Info;
         switch (tMan.JieJi)
         {
             case 0:

@@ -93,7 +93,7 @@ public class C_ManageMan : MonoBehaviour
         image_AllMan.Add(theImage); bool_Need.Add(false);
 
         theImage.transform.SetParent(Content.transform);
-        theImage.GetComponent<Image>().overrideSprite = tC_ManImage.Sprite_All_Man[tMan.Id];
+        theImage.overrideSprite = tC_ManImage.Sprite_All_Man[tMan.Id];
         theImage.GetComponent<RectTransform>().localScale = new Vector2(1, 1);
 
         if (tMan.Star > 0)
@@ -452,7 +452,7 @@ public class C_ManageMan : MonoBehaviour
         text_ManInfo[1].text = tMan.Hp.ToString();
         text_ManInfo[2].text = tMan.Atk.ToString();
         text_ManInfo[3].text = tMan.Def.ToString();
-        text_ManInfo[4].text =  tMan.Info.ToString();
+        text_ManInfo[4].text =  tMan.Info;
 
         switch (tMan.JieJi)
         {
