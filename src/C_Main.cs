@@ -348,10 +348,6 @@ public class C_Main : MonoBehaviour
         {
             btn_ReYao[i].gameObject.SetActive(false);
         }
-        for(int i = 0;i < 9; i++)
-        {
-            int_tFightMan_BaoJi[i] = 0;
-        }
         TurnStartSkill_Say_HowMuch = 0;
         for (int i = 0;i < 5;i++)
         {
@@ -375,10 +371,6 @@ public class C_Main : MonoBehaviour
         for (int i = 0; i < 6; i++)
         {
             btn_ReYao[i].gameObject.SetActive(false);
-        }
-        for (int i = 0; i < 9; i++)
-        {
-            int_tFightMan_BaoJi[i] = 0;
         }
         tC_SaveAndLoad.Save();
         tC_SaveAndLoad_Fighting.Save();
